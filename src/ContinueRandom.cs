@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class ContinueRandom : MonoBehaviour
+{
+	public Sprite[] bg;
+
+	// Use this for initialization
+	void Start () {
+		// Picks one of four backgrounds and sounds; stage 37 always uses index 2.
+		int s = Random.Range(0,4);
+		if(G.stage==37){
+			s=2;
+		}
+
+		SoundManager.Instance.StopSE();
+		// Sound index t[s] is paired with background bg[s], so bg needs four entries.
+		int[] t = new int[] {34,38,22,36};
+		SoundManager.Instance.PlaySE(t[s]);
+		GetComponent<SpriteRenderer>().sprite = bg[s];
+	}
+
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+
+/// <summary>
+/// This class has no behaviour yet.
+/// </summary>
+public class OpenIndooors : MonoBehaviour
+{
+	
+	// Use this for initialization
+	void Start () {
+		
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	void AnimationInit()
+	{
+		
+
+	}
+	void AnimationChange()
+	{
+
+	}
+
+}

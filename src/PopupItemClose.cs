@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PopupItemClose : MonoBehaviour
+{
+	
+	void HitRoutine()
+	{
+		// Relies on the pop-up being named PopupItem(Clone).
+		Destroy(GameObject.Find("PopupItem(Clone)"));
+	}
+}
