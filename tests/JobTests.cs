@@ -317,4 +317,14 @@ public class JobTests
 		Play("tap Movie", "wait 0.1");
 		Assert.True(Find("EndClose").activeInHierarchy);
 	}
+
+	[Fact]
+	public void TheStartReportsALineItCannotFollowAndGoesOn()
+	{
+		Engine.Reset();
+		Console.SetIn(new StringReader("jump\ntap Nothing\nnew X Jump\nprint G.nothing\nprint X.Text.text\nprint G.MAXSTAGE\n"));
+		Host.Main();
+		Assert.Equal("line 1: unknown command jump\nline 2: unknown object Nothing\nline 3: unknown component Jump\nline 4: unknown field G.nothing\n"
+			+"line 5: unknown object X\nG.MAXSTAGE = 37\n", output.ToString());
+	}
 }
