@@ -77,11 +77,9 @@ public static class Host
 	static void New(string[] w)
 	{
 		int slash=w[1].LastIndexOf('/');
+		Transform parent=slash>=0?Find(w[1].Substring(0,slash)).transform:null;
 		GameObject o=new GameObject(w[1].Substring(slash+1));
-		if(slash>=0)
-		{
-			o.transform.parent=Find(w[1].Substring(0,slash)).transform;
-		}
+		o.transform.parent=parent;
 		if(w.Length>4)
 		{
 			o.transform.position=new Vector3(Number(w[3]),Number(w[4]),w.Length>5?Number(w[5]):0);
