@@ -10,14 +10,11 @@ public class StageSelect : MonoBehaviour
 	{
 		//Buttonを光らせる。
 		sr=GetComponent<SpriteRenderer>();
+		sr.sprite=sp[0];
 	}
 
-	/// <summary>
-	/// The normal sprite is reset every frame, which overrides the pressed sprite set in wait.
-	/// </summary>
 	void Update ()
 	{
-		sr.sprite=sp[0];
 	}
 	
 	/// <summary>
@@ -30,7 +27,6 @@ public class StageSelect : MonoBehaviour
 			return;
 		}
 		StartCoroutine(wait());
-		// The scene loads straight away, so the flash has no time to show.
 		Application.LoadLevel("Select");
 	}
 	
