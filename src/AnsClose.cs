@@ -15,11 +15,11 @@ public class AnsClose : MonoBehaviour
 		if(G.isJapanese)
 		{
 			// Backslashes are removed from the answer text before it is shown.
-			GameObject.Find("AnswerText").GetComponent<UnityEngine.UI.Text>().text=G.answerText[G.stage].Replace("\\",string.Empty);;	
+			GameObject.Find("AnswerText").GetComponent<Text>().text=G.answerText[G.stage].Replace("\\",string.Empty);	
 		}
 		else
 		{
-			GameObject.Find("AnswerText").GetComponent<UnityEngine.UI.Text>().text=G.answerText2[G.stage].Replace("\\",string.Empty);;	
+			GameObject.Find("AnswerText").GetComponent<Text>().text=G.answerText2[G.stage].Replace("\\",string.Empty);	
 		}
 
 	}

@@ -13,11 +13,11 @@ public class HintClose : MonoBehaviour
 		if(G.isJapanese)
 		{
 			// Backslashes are removed from the text before it is shown.
-			GameObject.Find("HintText").GetComponent<UnityEngine.UI.Text>().text=G.hintText[G.stage].Replace("\\",string.Empty);;	
+			GameObject.Find("HintText").GetComponent<Text>().text=G.hintText[G.stage].Replace("\\",string.Empty);	
 		}
 		else
 		{
-			GameObject.Find("HintText").GetComponent<UnityEngine.UI.Text>().text=G.hintText2[G.stage].Replace("\\",string.Empty);;
+			GameObject.Find("HintText").GetComponent<Text>().text=G.hintText2[G.stage].Replace("\\",string.Empty);
 		}
 
 	}
