@@ -36,7 +36,6 @@ public class Hint : MonoBehaviour
 			return;
 		}
 		reviewPopup++;
-		int s = 0;
 		// The review offer appears only when admode is 1 and no lock file exists yet.
 		if(SylaRiaFramework.Server.GetBind("admode")=="1"&&!System.IO.File.Exists(Application.persistentDataPath + "/review_lockfile.txt")){
 			// The lock file is written before the dialog shows, so the offer appears once per
