@@ -30,15 +30,15 @@ public class Answer : MonoBehaviour
 		    yield return null;
 		}     
 		
-		int tmp=0;
+		int popup=0;
 		// Res 1 opens SelectFreeAndroid; any other result opens ShowAnswer.
 		if(TestServer.ins.Res==1)
 		{	
-	        tmp=4;
+	        popup=4;
 		}
 
 	    // Placed at z -40, further forward than the hint pop-ups at -11.
-	    Instantiate(Resources.Load("Prefabs/"+list[tmp]) ,new Vector3(0,0,-40) , Quaternion.identity);
+	    Instantiate(Resources.Load("Prefabs/"+list[popup]) ,new Vector3(0,0,-40) , Quaternion.identity);
         Destroy(transform.parent.gameObject  );
 	}
 }

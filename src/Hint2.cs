@@ -30,14 +30,14 @@ public class Hint2 : MonoBehaviour {
 		    yield return null;
 		}     
 		
-		int tmp=0;
+		int popup=0;
 		// Res 1 opens SelectFreeAndroid; any other result opens ShowHint.
 		if(TestServer.ins.Res==1)
 		{	
-	        tmp=4;
+	        popup=4;
 		}
 
-	    Instantiate(Resources.Load("Prefabs/"+list[tmp]) ,new Vector3(0,0,-11) , Quaternion.identity);
+	    Instantiate(Resources.Load("Prefabs/"+list[popup]) ,new Vector3(0,0,-11) , Quaternion.identity);
         Destroy(transform.parent.gameObject  );
 	}
 
