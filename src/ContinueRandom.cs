@@ -6,9 +6,9 @@ public class ContinueRandom : MonoBehaviour
 
 	// Use this for initialization
 	void Start () {
-		// Picks one of four backgrounds and sounds; stage 37 always uses index 2.
+		// Picks one of four backgrounds and sounds; the last stage always uses index 2.
 		int s = Random.Range(0,4);
-		if(G.stage==37){
+		if(G.stage==G.MAXSTAGE){
 			s=2;
 		}
 
