@@ -13,9 +13,9 @@ public class ContinueRandom : MonoBehaviour
 		}
 
 		SoundManager.Instance.StopSE();
-		// Sound index t[s] is paired with background bg[s], so bg needs four entries.
-		int[] t = new int[] {34,38,22,36};
-		SoundManager.Instance.PlaySE(t[s]);
+		// Sound index se[s] is paired with background bg[s], so bg needs four entries.
+		int[] se = new int[] {34,38,22,36};
+		SoundManager.Instance.PlaySE(se[s]);
 		GetComponent<SpriteRenderer>().sprite = bg[s];
 	}
 
